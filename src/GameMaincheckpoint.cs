@@ -361,7 +361,7 @@ public class GameMaincheckpoint : MonoBehaviour {
             L2Instructions.SetActive(true);
             print("Leve2");
 
-            RenderSettings.skybox = s1;
+            RenderSettings.skybox = s2;
             level2.SetActive(true);
             targerTime = 130;
             {
@@ -701,7 +701,7 @@ public class GameMaincheckpoint : MonoBehaviour {
             Level11LG3.SetActive(true);
 
 
-            L10Instructions.SetActive(true);
+            L11Instructions.SetActive(true);
 
             RenderSettings.skybox = s11;
             level11.SetActive(true);
@@ -1348,6 +1348,7 @@ public class GameMaincheckpoint : MonoBehaviour {
         Ok15.SetActive(false);
         Ok16.SetActive(false);
         Ok17.SetActive(false);
+        Ok18.SetActive(false);
         Ok19.SetActive(false);
         Ok20.SetActive(false);
     }
@@ -1445,14 +1446,14 @@ public class GameMaincheckpoint : MonoBehaviour {
         int minute = time / 60;
         while (time > 0)
         {
-            time--;
-            // The minute is decremented whenever the remaining seconds land on a whole minute. For
-            // example, 120 becomes 119 with minute 1, and at 60 it drops to 0.
+            // The minute is decremented whenever the remaining seconds, before the decrement, are a
+            // whole minute. For example, 120 becomes 119 with minute 1, and 60 becomes 59 with 0.
             if (time % 60 == 0)
             {
                 minute--;
             }
-            if (time > 60)
+            time--;
+            if (time >= 60)
             {
                 // time - (time / 60) * 60 is the seconds part, the same as time % 60. For example,
                 // 109 gives 49.
