@@ -1121,33 +1121,36 @@ public class GameMaincheckpoint : MonoBehaviour {
             { PlayerPrefs.SetInt("S6", 10); }
 
             if (MainMenu.i == 7)
-            { PlayerPrefs.SetInt("S8", 10); }
+            { PlayerPrefs.SetInt("S7", 10); }
 
             if (MainMenu.i == 8)
-            { PlayerPrefs.SetInt("S9", 10); }
+            { PlayerPrefs.SetInt("S8", 10); }
 
             if (MainMenu.i == 9)
-            { PlayerPrefs.SetInt("S10", 10); }
+            { PlayerPrefs.SetInt("S9", 10); }
 
             if (MainMenu.i == 10)
-            { PlayerPrefs.SetInt("S11", 10); }
+            { PlayerPrefs.SetInt("S10", 10); }
 
             if (MainMenu.i == 11)
-            { PlayerPrefs.SetInt("S12", 10); }
+            { PlayerPrefs.SetInt("S11", 10); }
 
             if (MainMenu.i == 12)
-            { PlayerPrefs.SetInt("S13", 10); }
+            { PlayerPrefs.SetInt("S12", 10); }
 
             if (MainMenu.i == 13)
-            { PlayerPrefs.SetInt("S14", 10); }
+            { PlayerPrefs.SetInt("S13", 10); }
 
             if (MainMenu.i == 14)
-            { PlayerPrefs.SetInt("S15", 10); }
+            { PlayerPrefs.SetInt("S14", 10); }
 
             if (MainMenu.i == 15)
-            { PlayerPrefs.SetInt("S16", 10); }
+            { PlayerPrefs.SetInt("S15", 10); }
 
             if (MainMenu.i == 16)
+            { PlayerPrefs.SetInt("S16", 10); }
+
+            if (MainMenu.i == 17)
             { PlayerPrefs.SetInt("S17", 10); }
 
 
@@ -1164,6 +1167,9 @@ public class GameMaincheckpoint : MonoBehaviour {
 
                 PlayerPrefs.SetInt("S19", 10);
             }
+
+            if (MainMenu.i == 20)
+            { PlayerPrefs.SetInt("S20", 10); }
         }
     }
 
@@ -1400,8 +1406,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
     }
     /// <summary>
-    /// All three cameras are re-enabled here, not just the one matching carSelectionnew.counter as
-    /// in Start.
+    /// Only the camera matching carSelectionnew.counter is re-enabled, as in Start.
     /// </summary>
     public void Resume()
     {
@@ -1410,9 +1415,9 @@ public class GameMaincheckpoint : MonoBehaviour {
         AdsManager.Instance.HideAdmobLargeBannerAtBottomLeft();
         AdsManager.Instance.HideAdmobLargeBannerAtBottomRight();
 
-        Camera1.SetActive(true);
-        Camera2.SetActive(true);
-        Camera3.SetActive(true);
+        Camera1.SetActive(carSelectionnew.counter == 1);
+        Camera2.SetActive(carSelectionnew.counter == 2);
+        Camera3.SetActive(carSelectionnew.counter == 3);
 
 
         Time.timeScale = 1;

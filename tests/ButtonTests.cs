@@ -48,8 +48,8 @@ public class ButtonTests
         Assert.Equal(new[] { AdsTypeAndDefaultSetting.Pause, AdsTypeAndDefaultSetting.Pause }, AdsManager.Instance.interstitialsShown);
 
         Level.Run("Resume");
-        Assert.All(new[] { level.Pause, level.complete, level.Fail, level.soundjgr }, hidden => Assert.False(hidden.activeSelf, hidden.name));
-        Assert.All(new[] { level.control, level.PauseBtn, level.Sound, level.Camera1, level.Camera2, level.Camera3 }, shown => Assert.True(shown.activeSelf, shown.name));
+        Assert.All(new[] { level.Pause, level.complete, level.Fail, level.soundjgr, level.Camera1, level.Camera3 }, hidden => Assert.False(hidden.activeSelf, hidden.name));
+        Assert.All(new[] { level.control, level.PauseBtn, level.Sound, level.Camera2 }, shown => Assert.True(shown.activeSelf, shown.name));
         Assert.Equal(1, Time.timeScale);
     }
 

@@ -73,25 +73,21 @@ public class LevelEndTests
     }
 
     [Fact]
-    public void CompletingLevel7SavesS8AndLevel17SavesNoKey()
+    public void CompletingEachLevelSavesItsOwnKeyAlone()
     {
-        for (int slot = 1; slot <= 20; slot++)
+        for (int level = 1; level <= 20; level++)
         {
-            PlayerPrefs.SetInt("S" + slot, 0);
-        }
-        Level.Play(7, 1, "Tilt");
-        Level.Run("Completecheck");
-        Level.Run("wait 0.1");
-        Assert.Equal(10, PlayerPrefs.GetInt("S8"));
-        Assert.Equal(0, PlayerPrefs.GetInt("S7"));
-
-        PlayerPrefs.SetInt("S8", 0);
-        Level.Play(17, 1, "Tilt");
-        Level.Run("Completecheck");
-        Level.Run("wait 0.1");
-        for (int slot = 1; slot <= 20; slot++)
-        {
-            Assert.Equal(0, PlayerPrefs.GetInt("S" + slot));
+            for (int slot = 1; slot <= 20; slot++)
+            {
+                PlayerPrefs.SetInt("S" + slot, 0);
+            }
+            Level.Play(level, 1, "Tilt");
+            Level.Run("Completecheck");
+            Level.Run("wait 0.1");
+            for (int slot = 1; slot <= 20; slot++)
+            {
+                Assert.Equal(slot == level ? 10 : 0, PlayerPrefs.GetInt("S" + slot));
+            }
         }
     }
 }
