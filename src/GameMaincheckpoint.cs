@@ -212,7 +212,7 @@ public class GameMaincheckpoint : MonoBehaviour {
     public static int i;
     public static bool Nextcheck;
 
-    int targerTime;
+    int targetTime;
     public Text TimeDisplay;
     bool TimeOver;
 
@@ -303,7 +303,7 @@ public class GameMaincheckpoint : MonoBehaviour {
         // Each level block follows the same pattern. It freezes time behind the instruction panel,
         // enables level-specific objects, sets the skybox and time limit in seconds, and moves all
         // three cars to one spawn point so whichever car is active starts there. A MainMenu.i
-        // outside 1 to 20 loads no level and keeps targerTime at 0, so the countdown fails
+        // outside 1 to 20 loads no level and keeps targetTime at 0, so the countdown fails
         // immediately.
         if (MainMenu.i == 1)
         {
@@ -314,7 +314,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s1;
             level1.SetActive(true);
-            targerTime = 110;
+            targetTime = 110;
             {
                 car1.transform.position = new Vector3(642.8f, 38.58f, 1391.84f);
                 // Pitch and roll come from this controller's own rotation. Only the yaw is
@@ -363,7 +363,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s2;
             level2.SetActive(true);
-            targerTime = 130;
+            targetTime = 130;
             {
                 car1.transform.position = new Vector3(432.11f, -0.61f, 1641.71f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -397,7 +397,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s3;
             level3.SetActive(true);
-            targerTime = 120;
+            targetTime = 120;
             {
                 car1.transform.position = new Vector3(-257f, -46.87f, 541.3f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -440,7 +440,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s16;
             level4.SetActive(true);
-            targerTime = 110;
+            targetTime = 110;
             {
                 car1.transform.position = new Vector3(873.74f, 54.07f, 1353);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -475,7 +475,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s5;
             level5.SetActive(true);
-            targerTime = 150;
+            targetTime = 150;
             {
                 car1.transform.position = new Vector3(727.63f, 38.85f, 1406.9f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -516,7 +516,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s6;
             level6.SetActive(true);
-            targerTime = 115;
+            targetTime = 115;
             {
                 car1.transform.position = new Vector3(-222.78f, -51.446f, 612.9f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -552,7 +552,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s7;
             level7.SetActive(true);
-            targerTime = 105;
+            targetTime = 105;
             {
                 car1.transform.position = new Vector3(1179.9f, 4.497879f, 754.1f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -593,7 +593,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s8;
             level8.SetActive(true);
-            targerTime = 105;
+            targetTime = 105;
             {
                 car1.transform.position = new Vector3(431.1f, -0.51f, 1677.8f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -626,7 +626,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s9;
             level9.SetActive(true);
-            targerTime = 110;
+            targetTime = 110;
             {
                 car1.transform.position = new Vector3(642.8f, 38.58f, 1391.84f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -665,7 +665,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s10;
             level10.SetActive(true);
-            targerTime = 90;
+            targetTime = 90;
             {
                 car1.transform.position = new Vector3(1179.45f, 4.32f, 755.12f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -705,7 +705,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s11;
             level11.SetActive(true);
-            targerTime = 165;
+            targetTime = 165;
             {
                 car1.transform.position = new Vector3(715.4f, 38.42f, 1401);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -742,7 +742,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s12;
             level12.SetActive(true);
-            targerTime = 165;
+            targetTime = 165;
             {
                 car1.transform.position = new Vector3(427.86f, -0.62f, 1644.6f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -778,7 +778,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s13;
             level13.SetActive(true);
-            targerTime = 172;
+            targetTime = 172;
             {
                 car1.transform.position = new Vector3(-226.05f, -51.4f, 612.33f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -814,7 +814,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s14;
             level14.SetActive(true);
-            targerTime = 172;
+            targetTime = 172;
             {
                 car1.transform.position = new Vector3(427.86f, -0.62f, 1644.6f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -846,7 +846,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s15;
             level15.SetActive(true);
-            targerTime = 172;
+            targetTime = 172;
             {
                 car1.transform.position = new Vector3(642.8f, 38.58f, 1391.84f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -885,7 +885,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s16;
             level16.SetActive(true);
-            targerTime = 110;
+            targetTime = 110;
             {
                 car1.transform.position = new Vector3(873.74f, 54.07f, 1353);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -917,7 +917,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s17;
             level17.SetActive(true);
-            targerTime = 145;
+            targetTime = 145;
             {
                 car1.transform.position = new Vector3(727.63f, 38.85f, 1406.9f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -956,7 +956,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s18;
             level18.SetActive(true);
-            targerTime = 175;
+            targetTime = 175;
             {
                 car1.transform.position = new Vector3(-259.66f, -46.88f, 549.75f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -990,7 +990,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s19;
             level19.SetActive(true);
-            targerTime = 165;
+            targetTime = 165;
             {
                 car1.transform.position = new Vector3(218.63f, 54.21f, 1375.11f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -1028,7 +1028,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
             RenderSettings.skybox = s20;
             level20.SetActive(true);
-            targerTime = 165;
+            targetTime = 165;
             {
                 car1.transform.position = new Vector3(657.1f, 54.17f, 1284.39f);
                 Vector3 rot = transform.rotation.eulerAngles;
@@ -1055,7 +1055,7 @@ public class GameMaincheckpoint : MonoBehaviour {
         // The countdown starts while timeScale is still near zero, and WaitForSeconds uses scaled
         // time. The clock therefore barely moves until Ok() restores timeScale to 1 after the
         // instruction panel is dismissed.
-        StartCoroutine(LevelTimeDisplay(targerTime));
+        StartCoroutine(LevelTimeDisplay(targetTime));
     }
 
 
@@ -1465,7 +1465,7 @@ public class GameMaincheckpoint : MonoBehaviour {
                 if (time - (time / 60) * 60 > 9)
                 {
                     // The leading "0" yields two minute digits only while minute is below 10,
-                    // which holds for every targerTime set in Start (the largest is 175).
+                    // which holds for every targetTime set in Start (the largest is 175).
                     TimeDisplay.text = "0" + minute.ToString() + ":" + (time - (time / 60) * 60);
                 }
                 else
