@@ -217,19 +217,19 @@ public class GameMaincheckpoint : MonoBehaviour {
     bool TimeOver;
 
 
-    bool lvlChecker;
+    bool levelCompleted;
     public static bool Failed;
 
 
     GameObject soundcar;
-    int a;
+    int cameraView;
 
 
     public static bool checks;
 
 
     GameObject Player;
-    bool add;
+    bool adsShown;
     /// <summary>
     /// Runs once per scene load. The static flags are reset here because statics keep their values
     /// across scene reloads, so a Restart or Next would otherwise start with the previous run's
@@ -1063,7 +1063,7 @@ public class GameMaincheckpoint : MonoBehaviour {
     {
 
         // Completecheck is set from outside this class. It is cleared in the same frame, so this
-        // block runs once per completion, while lvlChecker stays true and keeps the save below
+        // block runs once per completion, while levelCompleted stays true and keeps the save below
         // running every frame after that.
         if (Completecheck == true)
         {
@@ -1076,7 +1076,7 @@ public class GameMaincheckpoint : MonoBehaviour {
             Sound.SetActive(false);
             soundjgr.SetActive(true);
             Fail.SetActive(false);
-            lvlChecker = true;
+            levelCompleted = true;
             Completecheck = false;
             PauseBtn.SetActive(false);
             control.SetActive(false);
@@ -1084,7 +1084,7 @@ public class GameMaincheckpoint : MonoBehaviour {
         }
 
         // TimeOver and Failed are not cleared here, so this block runs every frame once either is
-        // set and starts a new w2 each time. The add flag inside w2 keeps the ads to a single
+        // set and starts a new w2 each time. The adsShown flag inside w2 keeps the ads to a single
         // showing.
         if (TimeOver || Failed)
         {
@@ -1100,7 +1100,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
         // Completion is marked by writing 10 under an "S" key chosen from MainMenu.i. Changing a
         // key here changes which saved slot the rest of the game reads as cleared.
-        if (lvlChecker)
+        if (levelCompleted)
         {
             if (MainMenu.i == 1)
             { PlayerPrefs.SetInt("S1", 10); }
@@ -1175,17 +1175,17 @@ public class GameMaincheckpoint : MonoBehaviour {
 
     #region buttons
     /// <summary>
-    /// Only toggles a between 0 and 1. Any other starting value becomes 0.
+    /// Only toggles cameraView between 0 and 1. Any other starting value becomes 0.
     /// </summary>
     public void camera()
     {
-        if (a == 0)
+        if (cameraView == 0)
         {
-            a = 1;
+            cameraView = 1;
         }
         else
         {
-            a = 0;
+            cameraView = 0;
         }
 
     }
@@ -1197,7 +1197,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
     /// <summary>
     /// Complete sequence: it waits one scaled second (timeScale is 1 during play), shows the
-    /// complete panel, then nearly freezes time. The add flag shared with w2 ensures only one of
+    /// complete panel, then nearly freezes time. The adsShown flag shared with w2 ensures only one of
     /// complete or fail ever shows ads per scene load.
     /// </summary>
     IEnumerator w()
@@ -1211,7 +1211,7 @@ public class GameMaincheckpoint : MonoBehaviour {
         // technically progressing while gameplay appears frozen.
         Time.timeScale = 0.0001f;
 
-        if (add == false)
+        if (adsShown == false)
         {
             AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.levelcomplete);
 
@@ -1219,7 +1219,7 @@ public class GameMaincheckpoint : MonoBehaviour {
             AdsManager.Instance.ShowAdmobLargeBannerAtBottomLeft();
             AdsManager.Instance.HideAdmobLargeBannerAtBottomRight();
 
-            add = true;
+            adsShown = true;
         }
     }
 
@@ -1244,7 +1244,7 @@ public class GameMaincheckpoint : MonoBehaviour {
         control.SetActive(false);
         Time.timeScale = 0.0001f;
 
-        if (add == false)
+        if (adsShown == false)
         {
             AdsManager.Instance.ShowLevelPauseCompleteQuitAds(AdsTypeAndDefaultSetting.levelcomplete);
 
@@ -1252,7 +1252,7 @@ public class GameMaincheckpoint : MonoBehaviour {
             AdsManager.Instance.ShowAdmobLargeBannerAtBottomLeft();
             AdsManager.Instance.HideAdmobLargeBannerAtBottomRight();
 
-            add = true;
+            adsShown = true;
         }
     }
 
@@ -1378,7 +1378,7 @@ public class GameMaincheckpoint : MonoBehaviour {
     /// <summary>
     /// It hides gameplay cameras, controls and the pause button, shows the pause panel, and nearly
     /// freezes time. The pause ad is shown on every call, unlike the complete/fail ads, which are
-    /// guarded by add.
+    /// guarded by adsShown.
     /// </summary>
     public void Paused()
     {
