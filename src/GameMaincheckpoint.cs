@@ -1072,7 +1072,7 @@ public class GameMaincheckpoint : MonoBehaviour {
             Camera2.SetActive(false);
             Camera3.SetActive(false);
             print("complete");
-            StartCoroutine("w");
+            StartCoroutine("ShowComplete");
             Sound.SetActive(false);
             soundjgr.SetActive(true);
             Fail.SetActive(false);
@@ -1084,15 +1084,15 @@ public class GameMaincheckpoint : MonoBehaviour {
         }
 
         // TimeOver and Failed are not cleared here, so this block runs every frame once either is
-        // set and starts a new w2 each time. The adsShown flag inside w2 keeps the ads to a single
-        // showing.
+        // set and starts a new ShowFail each time. The adsShown flag inside ShowFail keeps the ads
+        // to a single showing.
         if (TimeOver || Failed)
         {
             Camera1.SetActive(false);
             Camera2.SetActive(false);
             Camera3.SetActive(false);
             print("fail");
-            StartCoroutine("w2");
+            StartCoroutine("ShowFail");
             Sound.SetActive(false);
             soundjgr.SetActive(true);
         }
@@ -1197,10 +1197,10 @@ public class GameMaincheckpoint : MonoBehaviour {
 
     /// <summary>
     /// Complete sequence: it waits one scaled second (timeScale is 1 during play), shows the
-    /// complete panel, then nearly freezes time. The adsShown flag shared with w2 ensures only one of
-    /// complete or fail ever shows ads per scene load.
+    /// complete panel, then nearly freezes time. The adsShown flag shared with ShowFail ensures
+    /// only one of complete or fail ever shows ads per scene load.
     /// </summary>
-    IEnumerator w()
+    IEnumerator ShowComplete()
     {
 
         yield return new WaitForSeconds(1);
@@ -1236,7 +1236,7 @@ public class GameMaincheckpoint : MonoBehaviour {
     /// Fail sequence: it waits two scaled seconds before showing the fail panel and hiding the
     /// controls, giving a longer delay than the complete screen.
     /// </summary>
-    IEnumerator w2()
+    IEnumerator ShowFail()
     {
         yield return new WaitForSeconds(2);
         Fail.SetActive(true);
@@ -1257,12 +1257,13 @@ public class GameMaincheckpoint : MonoBehaviour {
     }
 
     /// <summary>
-    /// It waits zero seconds, so w starts on the next frame rather than inside the caller's frame.
+    /// It waits zero seconds, so ShowComplete starts on the next frame rather than inside the
+    /// caller's frame.
     /// </summary>
-    IEnumerator TowerComplete()
+    IEnumerator TowComplete()
     {
         yield return new WaitForSeconds(0f);
-        StartCoroutine("w");
+        StartCoroutine("ShowComplete");
     }
     /// <summary>
     /// The active scene is reloaded by build index, which reruns Start. Start resets timeScale and
@@ -1435,7 +1436,7 @@ public class GameMaincheckpoint : MonoBehaviour {
 
     public void Animationtow()
     {
-        StartCoroutine("TowerComplete");
+        StartCoroutine("TowComplete");
     }
 
     /// <summary>
